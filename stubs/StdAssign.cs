@@ -1,0 +1,21 @@
+// Stand-in for the native copy assignment of the std value types: copies the source value into
+// the target.
+using std;
+
+internal static unsafe class Module1
+{
+	internal static void AssignStdValueA(StdValueA* target, StdValueA* source)
+	{
+		*target = *source;
+	}
+
+	internal static void AssignStdValueB(StdValueB* target, StdValueB* source)
+	{
+		*target = *source;
+	}
+
+	internal static void AssignStdValueC(StdValueC* target, StdValueC* source)
+	{
+		*target = *source;
+	}
+}
