@@ -108,8 +108,6 @@ internal unsafe struct CDeviceManager
 	/// </summary>
 	internal void Refresh()
 	{
-		if (m_owner == IntPtr.Zero)
-			return;
 		if (KhalBus.FaultingRefreshes > 0)
 		{
 			KhalBus.FaultingRefreshes--;
@@ -133,13 +131,9 @@ internal unsafe struct CDeviceManager
 
 	internal void Destroy()
 	{
-		if (m_owner == IntPtr.Zero)
-			return;
 		KhalBus.s_managers.Remove((DeviceManager)KhalBus.Target(m_owner));
 		GCHandle.FromIntPtr(m_owner).Free();
 		GCHandle.FromIntPtr(m_reported).Free();
-		m_owner = IntPtr.Zero;
-		m_reported = IntPtr.Zero;
 	}
 }
 
@@ -201,13 +195,9 @@ internal unsafe struct CDevice
 
 	internal void Close()
 	{
-		if (m_device == IntPtr.Zero)
-			return;
 		((KhalDevice)KhalBus.Target(m_device)).m_open.Remove((Device)KhalBus.Target(m_owner));
 		GCHandle.FromIntPtr(m_device).Free();
 		GCHandle.FromIntPtr(m_owner).Free();
-		m_device = IntPtr.Zero;
-		m_owner = IntPtr.Zero;
 	}
 
 	KhalDevice Connected(CException* error)
