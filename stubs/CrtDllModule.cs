@@ -1,6 +1,6 @@
 // Stand-in for the C runtime's start and stop that this library ran as a native DLL: it counts
 // starts, and a stop with none outstanding fails. Nonzero means success.
-internal static class Module
+internal static partial class Module
 {
 	static int s_starts;
 

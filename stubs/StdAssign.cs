@@ -1,8 +1,8 @@
-// Stand-in for the native copy assignment of the std value types: copies the source value into
-// the target.
+// Stand-in for the native copy assignment of the std value types, in the same native module as the
+// C runtime's start and stop: copies the source value into the target.
 using std;
 
-internal static unsafe class Module1
+internal static unsafe partial class Module
 {
 	internal static void AssignStdValueA(StdValueA* target, StdValueA* source)
 	{

@@ -15,7 +15,7 @@ namespace std
         [SpecialName]
 		public static unsafe void AssignFrom(StdValueA* target, StdValueA* source)
 		{
-			Module1.AssignStdValueA(target, source);
+			Module.AssignStdValueA(target, source);
 		}
 	}
 
@@ -30,7 +30,7 @@ namespace std
         [SpecialName]
 		public static unsafe void AssignFrom(StdValueB* target, StdValueB* source)
 		{
-			Module1.AssignStdValueB(target, source);
+			Module.AssignStdValueB(target, source);
 		}
 	}
 
@@ -45,7 +45,7 @@ namespace std
         [SpecialName]
 		public static unsafe void AssignFrom(StdValueC* target, StdValueC* source)
 		{
-			Module1.AssignStdValueC(target, source);
+			Module.AssignStdValueC(target, source);
 		}
 	}
 }
