@@ -4,26 +4,22 @@ namespace Calbelia.Khal.Wrapper
 	{
 		unsafe static public string ToManaged(sbyte* s)
 		{
-			System.IntPtr phi = new System.IntPtr(s);
 			// Reads single-byte ANSI characters up to the first null terminator.
-			return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(phi);
+			return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(new System.IntPtr(s));
 		}
 
 		unsafe static public string ToManaged(ushort* s)
 		{
-			System.IntPtr phi = new System.IntPtr(s);
 			// Reads UTF-16 code units up to the first null character.
-			return System.Runtime.InteropServices.Marshal.PtrToStringUni(phi);
+			return System.Runtime.InteropServices.Marshal.PtrToStringUni(new System.IntPtr(s));
 		}
 
 		unsafe static public byte[] ToManaged(byte* pData, uint size)
 		{
 			// Sizes above int.MaxValue become negative here, so the allocation throws.
 			byte[] managedArray = new byte[(int)size];
-			managedArray.Initialize();
-			System.IntPtr phi = new System.IntPtr( pData );
 
-			System.Runtime.InteropServices.Marshal.Copy(phi, managedArray, 0, (int)size);
+			System.Runtime.InteropServices.Marshal.Copy(new System.IntPtr(pData), managedArray, 0, (int)size);
 
 			return managedArray;
 		}
