@@ -4,7 +4,6 @@ using System.Threading;
 using Calbelia;
 using Calbelia.IO;
 using Calbelia.Diagnostics.Log;
-using Device = Calbelia.Khal.Wrapper.Device;
 namespace Calbelia.Khal.Wrapper
 {
     using std;

@@ -2,7 +2,6 @@ using Calbelia;
 using Calbelia.Diagnostics.Log;
 using Calbelia.IO;
 using Calbelia.IO.Hidpp;
-using Device = Calbelia.Khal.Wrapper.Device;
 namespace Calbelia.Khal.Wrapper
 {
 	/// <summary>
