@@ -99,7 +99,6 @@ namespace Calbelia.Khal.Wrapper
 				// On the finalizer path OnDispose is skipped, so native cleanup does not run from
 				// the finalizer thread.
 				base.Dispose(disposing);
-				return;
 			}
 		}
 	}

@@ -87,7 +87,6 @@ namespace Calbelia.Khal.Wrapper
 			else
 			{
 				base.Dispose(disposing);
-				return;
 			}
 		}
 	}
