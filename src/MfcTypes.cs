@@ -57,7 +57,7 @@ internal struct CDumpContext
 [NativeCppClass(), MiscellaneousBits(64), DebugInfoInPDB(), StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CException
 {
-    private Int64 maybe_caused_by;
+    private Int64 m_status;
 }
 
 [NativeCppClass(), MiscellaneousBits(64), DebugInfoInPDB(), StructLayout(LayoutKind.Sequential, Size = 32)]
